@@ -89,6 +89,7 @@ public static class Program
         Host.Frame();
     }
 
+    /// <summary>Prints the screen shown, so, like a click, after the scene has run its Start.</summary>
     static void Show()
     {
         Host.RunStarts();
