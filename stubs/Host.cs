@@ -47,9 +47,9 @@ namespace UnityEngine
         /// <summary>Runs Start on each enabled behaviour of an active object that has not started yet.</summary>
         public static void RunStarts()
         {
-            foreach (var b in Behaviours().Where(b => !b.started && Runs(b)).ToList())
+            foreach (var b in Behaviours().ToList())
             {
-                if (!Runs(b)) continue;
+                if (b.started || !Runs(b)) continue;
                 b.started = true;
                 Send(b, "Start");
             }
