@@ -253,13 +253,13 @@ public class GameManager : MonoBehaviour
     void OnGameCompleted()
     {
         // End the game completely
-       Instance.LoadTitleScreen();
+       Instance.LoadEndingScreen();
     }
 
     #endregion
 
     #region Load Ending
-    public void LoadTitleScreen()
+    public void LoadEndingScreen()
     {
         StartCoroutine(StartLoadingEndingScreen());
     }
